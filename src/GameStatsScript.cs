@@ -1,0 +1,26 @@
+/// <summary>
+/// Static per-match counters; they survive scene loads and persist until resetStatsData is called.
+/// </summary>
+public class GameStatsScript {
+	public static int ownTeamGoals=0;
+	public static int otherTeamGoals;
+	public static int ownTeamAttacks;
+	public static int otherTeamAttacks;
+	public static int ownTeamCorner;
+	public static int otherTeamCorner;
+	public static int ownTeamPasses;
+	public static int otherTeamPasses;
+	//**************************************************************
+	//                    Reset Match Stats Data
+	//**************************************************************
+	public static void resetStatsData(){
+		ownTeamGoals = 0;
+		otherTeamGoals = 0;
+		ownTeamAttacks = 0;
+		otherTeamAttacks = 0;
+		ownTeamCorner = 0;
+		otherTeamCorner = 0;
+		ownTeamPasses = 0;
+		otherTeamPasses = 0;
+	}
+}
