@@ -28,7 +28,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour {
 		rateUsButton.SetActive (false);
 		// Starts closed with no animation, which also puts the time scale back to 1 when the scene
 		// loads.
-		closeSlidingMenu (true);
+		closeSlidingMenu (false);
 	}
 
 	void Start ()
@@ -133,7 +133,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour {
 				"ignoretimescale", true));
 	}
 
-	void onDestroy ()
+	void OnDestroy ()
 	{
 		if (Application.loadedLevelName.Equals ("Football_Match")) {
 			joystick.SetActive (true);
