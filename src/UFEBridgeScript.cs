@@ -110,6 +110,7 @@ public class UFEBridgeScript : MonoBehaviour {
 		if (UFE.gameMode == GameMode.KnockoutMode) {
 			if (playerWon) {
 				UFEGameConstants.setKnockoutMatchNumber(UFEGameConstants.getKnockoutMatchNumber() + 1);
+				Debug.Log("Knockouts won: " + UFEGameConstants.getKnockoutMatchNumber());
 			}
 			Instantiate(Resources.Load("SubMenus/KnockoutMenu"));
 		} else {
