@@ -107,7 +107,7 @@ public class iTween : MonoBehaviour {
 		}
 		elapsed += step;
 		float t = time > 0 ? Math.Min(1, elapsed / time) : 1;
-		value = from + (to - from) * t;
+		value = t < 1 ? from + (to - from) * t : to;
 		if (t < 1) {
 			return;
 		}
