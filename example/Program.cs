@@ -82,13 +82,15 @@ public static class Program {
 			}
 		}
 		MethodInfo method = target == null ? null : target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		GameObject argument = argumentName == null ? null : find(argumentName);
 		if (target == null) {
 			Console.WriteLine("no live component of type " + typeName);
 		} else if (method == null) {
 			Console.WriteLine(typeName + " has no method " + methodName);
-		} else if (argumentName == null || argument != null) {
-			method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new object[] { argument }, null);
+		} else {
+			GameObject argument = argumentName == null ? null : find(argumentName);
+			if (argumentName == null || argument != null) {
+				method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new object[] { argument }, null);
+			}
 		}
 	}
 

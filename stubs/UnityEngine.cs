@@ -216,7 +216,7 @@ namespace UnityEngine
 		internal const BindingFlags anyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static readonly List<GameObject> live = new List<GameObject>();
 		internal static int holdAwake;
-		private static readonly List<KeyValuePair<double, KeyValuePair<MonoBehaviour, Action>>> timers = new List<KeyValuePair<double, KeyValuePair<MonoBehaviour, Action>>>();
+		private static readonly List<Timer> timers = new List<Timer>();
 		private static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
 		private static double now;
 
@@ -260,11 +260,11 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = frameStep;
 			Time.deltaTime = frameStep * Time.timeScale;
 			now += Time.deltaTime;
-			foreach (var timer in timers.ToArray()) {
-				if (timer.Key <= now + 1e-4) {
+			foreach (Timer timer in timers.ToArray()) {
+				if (timer.due <= now + 1e-4) {
 					timers.Remove(timer);
-					if (!timer.Value.Key.destroyed) {
-						timer.Value.Value();
+					if (!timer.owner.destroyed) {
+						timer.action();
 					}
 				}
 			}
@@ -288,7 +288,7 @@ namespace UnityEngine
 
 		internal static void schedule (MonoBehaviour owner, float delay, Action action)
 		{
-			timers.Add(new KeyValuePair<double, KeyValuePair<MonoBehaviour, Action>>(now + delay, new KeyValuePair<MonoBehaviour, Action>(owner, action)));
+			timers.Add(new Timer { due = now + delay, owner = owner, action = action });
 		}
 
 		internal static void awakeAll ()
@@ -329,6 +329,14 @@ namespace UnityEngine
 		internal static void call (object target, MethodInfo method, object[] args)
 		{
 			method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+		}
+
+		/// <summary>An Invoke or a coroutine's next step, due at a scaled time; it is dropped with its owner.</summary>
+		private class Timer
+		{
+			public double due;
+			public MonoBehaviour owner;
+			public Action action;
 		}
 	}
 }
