@@ -55,7 +55,6 @@ public class FootballTests : SceneTest {
 		new GameObject("Tournament").AddComponent<TorunametManagerScript>();
 		Assert.NotNull(TorunametManagerScript.instance);
 		Assert.InRange(ControllerScript.team2, 1, 8);
-		ControllerScript.isTorunament = false;
 	}
 
 	[Fact]

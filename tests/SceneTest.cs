@@ -7,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts the game anew: empty PlayerPrefs in a temporary file, then the host's first scene.
+/// Each test starts the game anew: empty PlayerPrefs in a temporary file, the settings that tests
+/// change back as at start, then the host's first scene.
 /// </summary>
 public abstract class SceneTest {
 
@@ -15,6 +16,8 @@ public abstract class SceneTest {
 	{
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-PlayerPrefs.txt");
 		PlayerPrefs.DeleteAll();
+		GameConstants.MapLevelNo = 1;
+		ControllerScript.isTorunament = false;
 		FirstScene.Load();
 	}
 

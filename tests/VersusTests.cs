@@ -39,7 +39,6 @@ public class VersusTests : SceneTest {
 			openVersus(GameMode.MapMode);
 			Assert.Equal(levelAndEnemy[1], bridge.enemyIndex);
 		}
-		GameConstants.MapLevelNo = 1;
 	}
 
 	[Fact]
