@@ -18,7 +18,7 @@ public class ProfileTests : SceneTest {
 		GameConstants.unlockItem("Player19");
 		GameConstants.saveCurrentPlayer(18);
 		UserProfileData profile = openProfile();
-		Assert.Equal("Ann", text("nameLabel"));
+		Assert.Equal(new[] { "Ann", "200" }, new[] { text("nameLabel"), text("coinsLabel") });
 		Assert.Equal(new[] { false, true, false, true }, new[] { shown("locks[0]"), shown("locks[1]"), shown("locks[2]"), shown("locks[3]") });
 		Animator animator = profile.Player.GetComponent<Animator>();
 		Assert.Equal("2(Clone)", profile.Player.name);
