@@ -59,6 +59,7 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Nothing to keep: the host loads one scene, and a new load starts the game anew.</summary>
 		public static void DontDestroyOnLoad (Object target)
 		{
 		}
