@@ -54,7 +54,6 @@ namespace UnityEngine
 			} else {
 				Component component = (Component)obj;
 				component.gameObject.components.Remove(component);
-				component.destroyed = true;
 				EngineHost.destroyed(component);
 			}
 		}
@@ -156,7 +155,6 @@ namespace UnityEngine
 				child.gameObject.destroyTree();
 			}
 			foreach (Component component in components.ToArray()) {
-				component.destroyed = true;
 				EngineHost.destroyed(component);
 			}
 		}
@@ -307,8 +305,10 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Marks the component destroyed and runs its OnDestroy if it had its Awake.</summary>
 		internal static void destroyed (Component component)
 		{
+			component.destroyed = true;
 			if (component.awoken) {
 				send(component, "OnDestroy");
 			}
