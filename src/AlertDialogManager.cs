@@ -44,10 +44,12 @@ public class AlertDialogManager : MonoBehaviour {
 	public void okButtonClicked ()
 	{
 		Debug.Log("ok button taped on alertbox");
-		// OK runs the subscribers but leaves them attached.
+		// OK runs the subscribers, then drops them as closing does, so the next dialog's OK runs only
+		// its own.
 		if (AlertDialogConfirmButtonClicked != null) {
 			AlertDialogConfirmButtonClicked();
 		}
+		AlertDialogConfirmButtonClicked = null;
 		Destroy(transform.root.gameObject);
 	}
 }

@@ -151,7 +151,7 @@ public class NinjaWarmUpPlayersMenuListener : MonoBehaviour {
 		Destroy(player1);
 		Destroy(player2);
 
-		if (AdConstants.shouldBannerShowInMatch == 1) 
+		if (AdConstants.shouldBannerShowInMatch == 1 && UiObj != null) 
 		{
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().HideBannerAd();
 		}

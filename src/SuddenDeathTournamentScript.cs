@@ -51,12 +51,12 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 				}
 			}
 		}
-		// enemyIndex 6 means five knockouts; below 7 the ladder is still running, anything higher
-		// shows the knocked-out message.
-		if(UFEBridgeScript.instance.enemyIndex==6){
+		// enemyIndex 9 means all eight rivals are knocked out; below it the ladder is still running,
+		// anything higher shows the knocked-out message.
+		if(UFEBridgeScript.instance.enemyIndex==9){
 			message.text="Congratulations!!!\n You knocked out all rivals.";
 		}
-		else if(UFEBridgeScript.instance.enemyIndex < 7){
+		else if(UFEBridgeScript.instance.enemyIndex < 9){
 			message.text="Knockout all enemies.";
 		}
 		else{
@@ -89,7 +89,7 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 		}
 		else{
 			Debug.Log("////nextButtonClicked2");
-			// The handler is added each time this branch runs and is never removed here.
+			// The handler is added each time this branch runs; the dialog's OK or close removes it.
 			AlertDialogManager.AlertDialogConfirmButtonClicked+=AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText="you knockout all enemies, want to play again?";
 			AlertDialogManager.enableCloseButton=true;

@@ -23,6 +23,10 @@ public class DialogTests : SceneTest {
 		dialog.okButtonClicked();
 		Assert.Equal(10, confirmed);
 		Assert.False(shown("AlertDialog(Clone)"));
+
+		AlertDialogManager.AlertDialogConfirmButtonClicked += () => confirmed += 100;
+		open("SubMenus/AlertDialog").GetComponent<AlertDialogManager>().okButtonClicked();
+		Assert.Equal(110, confirmed);
 	}
 
 	[Fact]

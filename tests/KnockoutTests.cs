@@ -77,9 +77,10 @@ public class KnockoutTests : SceneTest {
 	[Fact]
 	public void LadderMessagesAndItsLastFightEdge ()
 	{
-		Assert.Equal("Congratulations!!!\n You knocked out all rivals.", openLadder(5).message.text);
-		Assert.Equal("You are knocked out !!!", openLadder(6).message.text);
-		Assert.Equal(string.Empty, openLadder(9).playerstatus[0].text);
+		Assert.Equal("Knockout all enemies.", openLadder(5).message.text);
+		Assert.Equal("Congratulations!!!\n You knocked out all rivals.", openLadder(8).message.text);
+		SuddenDeathTournamentScript beyond = openLadder(9);
+		Assert.Equal(new[] { string.Empty, "You are knocked out !!!" }, new[] { beyond.playerstatus[0].text, beyond.message.text });
 		openLadder(7).nextButtonClicked();
 		Assert.True(shown("VersusMenu(Clone)") && !shown("AlertDialog(Clone)"));
 	}
