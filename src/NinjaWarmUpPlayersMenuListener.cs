@@ -51,9 +51,9 @@ public class NinjaWarmUpPlayersMenuListener : MonoBehaviour {
 
 
 		// The integer Range leaves out its max, so this picks Level1 to Level6.
-		int mapName = UnityEngine.Random.Range(1,7);
+		int levelNumber = UnityEngine.Random.Range(1,7);
 
-		playerStage = Instantiate(Resources.Load("Patch/Level"+mapName ))as GameObject;
+		playerStage = Instantiate(Resources.Load("Patch/Level"+levelNumber ))as GameObject;
 
 		mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 	
@@ -73,10 +73,10 @@ public class NinjaWarmUpPlayersMenuListener : MonoBehaviour {
 
 		NinjaPlayer1Name.text = GameConstants.getTempPlayerName();
 		
-		// The camera is placed here and again after 0.2 seconds in MyMethod, so the framing holds
-		// even if it is moved during the first frames.
+		// The camera is placed here and again after 0.2 seconds in PlaceCameraAfterDelay, so the
+		// framing holds even if it is moved during the first frames.
 		mainCamera.transform.localPosition = new Vector3(0f, 9.4f, -30f);
-		StartCoroutine (MyMethod ());	
+		StartCoroutine (PlaceCameraAfterDelay ());	
 
 		Animator player1Animator = player1.GetComponent<Animator>();
 		// Swaps the State1 clip of the Karatte controller for this character's idle clip, so
@@ -92,7 +92,7 @@ public class NinjaWarmUpPlayersMenuListener : MonoBehaviour {
 	}
 
 
-	IEnumerator MyMethod() {
+	IEnumerator PlaceCameraAfterDelay() {
 		Debug.Log("Before Waiting 0.2 seconds");
 		yield return new WaitForSeconds(0.2f);
 		Debug.Log("After Waiting 0.2 Seconds");

@@ -79,8 +79,8 @@ public class UserProfileData : MonoBehaviour {
 		}
 		// The stored current player is an id offset by 16; subtracting gives the prefab number
 		// under Resources/Players.
-		int i1=GameConstants.getCurrentPlayer ()-16;
-		Player = Instantiate(Resources.Load("Players/" +i1)) as GameObject;
+		int playerNumber=GameConstants.getCurrentPlayer ()-16;
+		Player = Instantiate(Resources.Load("Players/" +playerNumber)) as GameObject;
 		Player.transform.parent = PlayerPostion.transform;
 		Player.transform.localPosition = new Vector3(-175f, 650f, -2256f);
 		Player.transform.localScale = new Vector3(7000f, 7000f, 7000f);
@@ -89,7 +89,7 @@ public class UserProfileData : MonoBehaviour {
 		// so "State1" can be pointed at this fighter's idle clip.
 		overrideController = new AnimatorOverrideController(anim.runtimeAnimatorController);
 		overrideController.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Players/Karatte");
-		Debug.Log("i = "+i1 +UFE.config.characters[i1].name);
+		Debug.Log("i = "+playerNumber +UFE.config.characters[playerNumber].name);
 		// UFE characters are indexed by the full id (number + 16), unlike the prefab path above.
 		overrideController["State1"] = UFE.config.characters[GameConstants.getCurrentPlayer ()].moves[0].basicMoves.idle.clip1;
 		anim.runtimeAnimatorController = overrideController;
@@ -163,10 +163,10 @@ public class UserProfileData : MonoBehaviour {
 	}
 
 	void InstantiatePlayer() {
-		GameObject avator1 = Instantiate (Resources.Load ("Menus/PlayerMenu")) as GameObject;
-		avator1.transform.parent = transform.root.gameObject.transform;
+		GameObject playerMenu = Instantiate (Resources.Load ("Menus/PlayerMenu")) as GameObject;
+		playerMenu.transform.parent = transform.root.gameObject.transform;
 		Player.transform.localPosition = new Vector3 (-175f, 650f, -2256f);
-		avator1.transform.localScale = new Vector3(7000f, 7000f, 7000f);
+		playerMenu.transform.localScale = new Vector3(7000f, 7000f, 7000f);
 		Player.transform.localRotation = Quaternion.Euler (0, 150, 0);
 	}
 	public void unlockItem() {
