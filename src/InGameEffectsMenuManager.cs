@@ -22,7 +22,7 @@ public class InGameEffectsMenuManager : MonoBehaviour {
 		if (mInstance == null) {
 			mInstance = this;
 		} else {
-			Debug.Log (message: "DESTROY");
+			Debug.Log ("DESTROY");
 			Destroy (gameObject);
 		}
 	}

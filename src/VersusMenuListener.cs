@@ -108,7 +108,7 @@ public class VersusMenuListener : MonoBehaviour {
 	public void nextMatchButtonClicked ()
 	{	  
 		// The next screen is created before this one is destroyed.
-		GameObject AlertDialogObj = Instantiate(Resources.Load ("SubMenus/WarmUpPlayersMenu")) as GameObject;
+		Instantiate(Resources.Load ("SubMenus/WarmUpPlayersMenu"));
 		Destroy(transform.root.gameObject);	
 	}
 	
